@@ -1,0 +1,10 @@
+/// <summary>
+/// Passed to IDiscAI.Initialize to pick the task.
+/// </summary>
+public enum GameModeType
+{        
+    MoveToTarget,   
+    ShootStandTarget, 
+    ShootMovingTarget,
+    Battle
+}
