@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using UFOs.Logic;
 using System.IO;
 using System.Reflection;
-using LuaInterface;
+using NLua;
 
 namespace UFOs
 {
@@ -77,7 +77,7 @@ namespace UFOs
         public static IDiscAI LoadPlugin(String pluginName, string pluginsDirectory)
         {
             // The path is relative to the current working directory, not the executable's folder.
-            String path = Directory.GetCurrentDirectory() + "\\" + pluginsDirectory + "\\" + pluginName;
+            String path = Path.Combine(Directory.GetCurrentDirectory(), pluginsDirectory, pluginName);
             
             if (File.Exists(path))
             {

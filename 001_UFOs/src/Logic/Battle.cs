@@ -43,8 +43,8 @@ namespace UFOs.Logic
             GameManager.speedVectors.Add(new SpeedVector());
 
             // Each AI gets its own disc and only a read view of the opponent.
-            firstAI.Initialize(GameModeType.gmBattle, firstDisc, secondEnemyDisc, GameManager.bullets);
-            secondAI.Initialize(GameModeType.gmBattle, secondDisc, firstEnemyDisc, GameManager.bullets);
+            firstAI.Initialize(GameModeType.Battle, firstDisc, secondEnemyDisc, GameManager.bullets);
+            secondAI.Initialize(GameModeType.Battle, secondDisc, firstEnemyDisc, GameManager.bullets);
         }
 
         public override void Proceed(double delta)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UFOs.Logic;
-using LuaInterface;
+using NLua;
 
 namespace UFOs.Logic
 {
@@ -39,7 +39,7 @@ namespace UFOs.Logic
         {
             // The script's first return value becomes the guid; the disc wrappers are created once
             // here and reused by the script.
-            guid = (string)Initialize.Call(gmType, new LuaMyDisc(myDisc as Disc), new LuaEnemyDisc(enemyDisc as EnemyDisc), bullets)[0];
+            guid = (string)Initialize.Call(gmType, new LuaMyDisc(myDisc as Disc), new LuaEnemyDisc(enemyDisc), bullets)[0];
         }
 
         void IDiscAI.Proceed(float delta)

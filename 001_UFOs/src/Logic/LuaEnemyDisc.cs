@@ -1,13 +1,13 @@
 namespace UFOs.Logic
 {
     /// <summary>
-    /// Read-only view of an enemy disc exposed to scripts.
+    /// Read-only view of the enemy exposed to scripts: a disc in battle, the target in other modes.
     /// </summary>
     class LuaEnemyDisc
     {
-        private EnemyDisc disc;
+        private IDisc disc;
 
-        public LuaEnemyDisc(EnemyDisc disc)
+        public LuaEnemyDisc(IDisc disc)
         {
             this.disc = disc;
         }

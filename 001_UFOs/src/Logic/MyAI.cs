@@ -41,7 +41,7 @@ namespace UFOs.Logic
         {
             // Cached every frame because PrepareToTarget reads it when a new target appears.
             myPosition = new Vec2f(((IDisc)myDisc).PositionX, ((IDisc)myDisc).PositionY);
-            if (gmType == GameModeType.TargetMove)
+            if (gmType == GameModeType.MoveToTarget)
             {
                 Vec2f target = new Vec2f(enemyDisc.PositionX, enemyDisc.PositionY);
                 // A target move is detected by comparing positions, so planning runs once per new
@@ -59,7 +59,7 @@ namespace UFOs.Logic
                     MoveToTarget(delta);
                 }
             }
-            else if (gmType == GameModeType.TargetShootStatic && myDisc.CoolDownTimer == 0)
+            else if (gmType == GameModeType.ShootStandTarget && myDisc.CoolDownTimer == 0)
             {
                 Vec2f target = new Vec2f(enemyDisc.PositionX, enemyDisc.PositionY);
                 if (target != prevTargetPosition)
@@ -69,7 +69,7 @@ namespace UFOs.Logic
                 }
                 myDisc.SetAccelerationOn((target - myPosition).AngleRad());
             }
-            else if (gmType == GameModeType.TargetShootMoving)
+            else if (gmType == GameModeType.ShootMovingTarget)
             {
                 Vec2f target = new Vec2f(enemyDisc.PositionX, enemyDisc.PositionY);
                 // Target speed is estimated from the last frame's position; on the first frame

@@ -57,7 +57,7 @@ namespace UFOs.Logic
             GameManager.collidableObjects.Add(target);
 
             // The target is given to the AI as its "enemy" so it can read the target's position.
-            ai.Initialize(GameModeType.TargetMove, myDisc, target, GameManager.bullets);
+            ai.Initialize(GameModeType.MoveToTarget, myDisc, target, GameManager.bullets);
         }
 
         public override void Proceed(double delta)

@@ -44,9 +44,9 @@ namespace UFOs.Logic
             GameManager.collidableObjects.Add(target);
 
             if (isMoving)
-                ai.Initialize(GameModeType.gmTargetShootMoving, myDisc, target, GameManager.bullets);
+                ai.Initialize(GameModeType.ShootMovingTarget, myDisc, target, GameManager.bullets);
             else
-                ai.Initialize(GameModeType.gmTargetShoot, myDisc, target, GameManager.bullets);
+                ai.Initialize(GameModeType.ShootStandTarget, myDisc, target, GameManager.bullets);
         }
 
         public override void Proceed(double delta)

@@ -32,16 +32,16 @@ namespace DiscAI
             time += delta;
             
             gameField.Clear();
-            if (gmType == GameModeType.TrainingWalls)
+            if (gmType == GameModeType.MoveToTarget)
             {
             }
-            else if (gmType == GameModeType.TrainingStatic)
+            else if (gmType == GameModeType.ShootStandTarget)
             {
             }
-            else if (gmType == GameModeType.TrainingStrategy)
+            else if (gmType == GameModeType.ShootMovingTarget)
             {
             }
-            else if (gmType == GameModeType.TheBattle)
+            else if (gmType == GameModeType.Battle)
             {
                 // Order matters: both discs must be placed before bullets, since bullet filtering
                 // uses the disc set here and bullet traces may overwrite disc cells.
@@ -74,6 +74,11 @@ namespace DiscAI
                 line = String.Empty;
             }
             return Way;
+        }
+
+        string IDiscAI.AIName
+        {
+            get { return "FirstDiscAI"; }
         }
     }
 }

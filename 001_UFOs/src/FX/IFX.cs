@@ -1,0 +1,8 @@
+namespace UFOs.FX
+{
+    interface IFX
+    {
+        int Stage { get; }
+        void Draw();
+    }
+}
