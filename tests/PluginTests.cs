@@ -26,11 +26,17 @@ function AIName(guid) return guid end
 ";
 
         /// <summary>
-        /// The disc is made to accelerate toward the target.
+        /// Plays one frame of a target mode: the AI makes its disc accelerate toward the target and
+        /// fire once.
         /// </summary>
-        static void AssertHeadsForTarget(Disc disc, Target target)
+        static void AssertDrivesAndShootsAtTheTarget(IDiscAI ai, GameMode mode)
         {
+            mode.Initialize(ai, null);
+            mode.Proceed(1 / 60d);
+            Disc disc = GameManager.ufos[0];
+            Target target = GameManager.targets[0];
             Assert.Equal((target.Position - disc.Position).AngleRad(), disc.Acceleration.AngleRad(), 3);
+            Assert.Equal(1, GameManager.allBulletsShot);
         }
 
         [Fact]
@@ -59,12 +65,7 @@ function AIName(guid) return guid end
             File.WriteAllText(Path.Combine("plugins", "Shooter.lua"), Script);
             Plugins.Init(null);
             IDiscAI ai = Plugins.LoadPlugin("Shooter.lua", "plugins");
-            GameMode mode = new TargetShoot(false);
-            mode.Initialize(ai, null);
-
-            mode.Proceed(1 / 60d);
-            AssertHeadsForTarget(GameManager.ufos[0], GameManager.targets[0]);
-            Assert.Equal(1, GameManager.allBulletsShot);
+            AssertDrivesAndShootsAtTheTarget(ai, new TargetShoot(false));
             Assert.Equal("lua guid", ai.AIName);
             Assert.StartsWith("arena 600", ai.DebugInfo());
         }
@@ -74,12 +75,7 @@ function AIName(guid) return guid end
         {
             Layout.Folder("NativeAI.dll");
             IDiscAI ai = Plugins.LoadPlugin("NativeAI.dll", "plugins");
-            GameMode mode = new TargetMove();
-            mode.Initialize(ai, null);
-
-            mode.Proceed(1 / 60d);
-            AssertHeadsForTarget(GameManager.ufos[0], GameManager.targets[0]);
-            Assert.Equal(1, GameManager.allBulletsShot);
+            AssertDrivesAndShootsAtTheTarget(ai, new TargetMove());
             Assert.Equal("NativeAI", ai.AIName);
             Assert.Equal("arena 600x600", ai.DebugInfo());
         }
