@@ -15,8 +15,8 @@ namespace Tests
             public float PositionX { get; set; }
             public float PositionY { get; set; }
             public int Health { get { return 10; } }
-            public float SpeedX { get { return 0; } }
-            public float SpeedY { get { return 0; } }
+            public float SpeedX { get; set; }
+            public float SpeedY { get; set; }
             public bool AccelerationIsOn { get { return false; } }
             public float AccelerationAngle { get { return 0; } }
             public float CoolDownTimer { get { return 0; } }
@@ -72,6 +72,27 @@ namespace Tests
             field.UpdateBulletsPoss(new List<IBullet> { new FakeBullet { PositionX = 75, PositionY = 325 } });
             // Off the bullet's row 6, to a free cell of the row above.
             Assert.True(Math.Sin(field.Evasion()) < -0.5);
+        }
+
+        [Fact]
+        public void EvasionTurnsBackFromAPathAheadAndKeepsItsHeadingWhenNoCellIsFree()
+        {
+            // Heading right along row 6 toward a bullet path that crosses it in column 4.
+            FakeDisc me = new FakeDisc { PositionX = 125, PositionY = 325, SpeedX = 100, SpeedY = 10 };
+            GameField field = new GameField();
+            field.UpdateMyPoss(me);
+            field.UpdateBulletsPoss(new List<IBullet> { new FakeBullet { PositionX = 475, PositionY = 75, DirectionAngle = 3 * (float)Math.PI / 4 } });
+            Assert.Equal((float)Math.PI, field.Evasion());
+
+            // A bullet along every row puts every cell on a path.
+            me = new FakeDisc { PositionX = 325, PositionY = 325 };
+            field = new GameField();
+            field.UpdateMyPoss(me);
+            List<IBullet> bullets = new List<IBullet>();
+            for (int row = 0; row < 12; row++)
+                bullets.Add(new FakeBullet { PositionX = 5, PositionY = 25 + 50 * row });
+            field.UpdateBulletsPoss(bullets);
+            Assert.Equal(0f, field.Evasion());
         }
     }
 }

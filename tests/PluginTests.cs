@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using QuadEngine;
 using UFOs;
 using UFOs.Logic;
@@ -85,10 +88,33 @@ function AIName(guid) return guid end
         {
             Layout.Folder("NoDebugInfo.dll");
             File.WriteAllText(Path.Combine("plugins", "notes.txt"), "no plugin");
+            File.WriteAllText(Path.Combine("plugins", "notes.dll"), "no plugin");
 
             Assert.Null(Plugins.LoadPlugin("notes.txt", "plugins"));
+            Assert.Null(Plugins.LoadPlugin("notes.dll", "plugins"));
             Assert.Null(Plugins.LoadPlugin("Missing.dll", "plugins"));
             Assert.Null(Plugins.LoadPlugin("NoDebugInfo.dll", "plugins"));
+            Assert.DoesNotContain("NoDebugInfo.dll", File.ReadAllText("/proc/self/maps"));
         }
+
+        [Fact]
+        public void LoadPluginReportsAnAssemblyWhoseAIFailsToStart()
+        {
+            Layout.Folder("Tests.dll");
+            Assert.Throws<TargetInvocationException>(() => Plugins.LoadPlugin("Tests.dll", "plugins"));
+        }
+    }
+
+    /// <summary>
+    /// The one IDiscAI of this assembly, so that a copy of it in plugins/ is a plugin that cannot
+    /// start.
+    /// </summary>
+    public class BrokenAI : IDiscAI
+    {
+        public BrokenAI() { throw new InvalidOperationException("broken"); }
+        public void Initialize(GameModeType gmType, IMyDisc myDisc, IDisc enemyDisc = null, List<IBullet> bullets = null) { }
+        public void Proceed(float delta) { }
+        public string DebugInfo() { return null; }
+        public string AIName { get { return null; } }
     }
 }

@@ -139,6 +139,7 @@ namespace UFOs
         /// </summary>
         private void radioButton_CheckedChanged(object sender, EventArgs e)
         {
+            quadTimer.SetState(false);
             if (rbTargetMove.Checked)
                 gameMode = new TargetMove();
             if (rbStandTargetShoot.Checked)
@@ -148,7 +149,6 @@ namespace UFOs
             if (rbBattle.Checked)
                 gameMode = new Battle();
             
-            quadTimer.SetState(false);
             gameMode.Initialize(AI[0], AI[1]);
             quadTimer.SetState(true);
         }

@@ -103,19 +103,21 @@ namespace UFOs
                         // The assembly loaded but has no IDiscAI type.
                         return null;
                     }
-                    catch  //not .Net Assembly
+                    catch (BadImageFormatException)  //not .Net Assembly
                     {
-                        // Every exception thrown above ends up here, and the same file is then
-                        // loaded as a native library.
+                        // The same file is then loaded as a native library. Any other error of an
+                        // assembly reaches the caller.
                         IntPtr instance = LoadLibrary(path);
 
                         IntPtr proceedFunctionPointer = GetProcAddress(instance, "Proceed");
                         IntPtr initializeFunctionPointer = GetProcAddress(instance, "Initialize");
                         IntPtr debugInfoFunctionPointer = GetProcAddress(instance, "DebugInfo");
 
-                        // All three exports are required. If any one is missing, null is returned.
+                        // All three exports are required. If any one is missing, the library is
+                        // freed and null is returned.
                         if (proceedFunctionPointer == IntPtr.Zero ||initializeFunctionPointer == IntPtr.Zero ||debugInfoFunctionPointer == IntPtr.Zero)
                         {
+                            FreeLibrary(instance);
                             return null;
                         }
 

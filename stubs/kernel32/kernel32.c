@@ -14,7 +14,8 @@ void *GetProcAddress(void *hModule, const char *procedureName)
     return hModule == NULL ? NULL : dlsym(hModule, procedureName);
 }
 
+/* A null handle frees nothing and fails, as on Windows (dlclose would crash). */
 int FreeLibrary(void *hModule)
 {
-    return dlclose(hModule) == 0;
+    return hModule != NULL && dlclose(hModule) == 0;
 }

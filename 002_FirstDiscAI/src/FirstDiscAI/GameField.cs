@@ -139,24 +139,13 @@ namespace FirstDiscAI
                         float tmpX = bullet.PositionX;
                         float tmpY = bullet.PositionY;
                         PossOnField newPoss = new PossOnField(tmpY, tmpX);
-                        // Each step moves one unit in x and tan(angle) units in y, so angles near
-                        // ±π/2 take large y jumps and can skip cells.
+                        // Each step moves one unit along the heading, so steep paths skip no
+                        // cells.
                         while (newPoss.InField())
                         {
                             SetFieldValue(newPoss.Height, newPoss.Width, 'T');
-                            // Angles outside (-π/2, π/2) head toward smaller x. The sign flip in
-                            // the else branch gives the same y step, -tan(angle), in both
-                            // directions.
-                            if (angle < -(float)Math.PI / 2 || angle > (float)Math.PI / 2)
-                            {
-                                tmpX--;
-                                tmpY -= (float)Math.Tan(angle);
-                            }
-                            else
-                            {
-                                tmpX++;
-                                tmpY -= (float)Math.Tan(-angle);
-                            }
+                            tmpX += (float)Math.Cos(angle);
+                            tmpY += (float)Math.Sin(angle);
                             newPoss = new PossOnField(tmpY, tmpX);
                         }
                     }
@@ -240,16 +229,14 @@ namespace FirstDiscAI
                     angle = this.GoTo(newPoss.Height, newPoss.Width);
                 }
             }
-            // Skipped whenever either speed component is zero, including pure horizontal or
-            // vertical motion.
-            if (myDisc.SpeedX != 0 && myDisc.SpeedY != 0)
+            // Skipped when the disc is at rest.
+            if (myDisc.SpeedX != 0 || myDisc.SpeedY != 0)
             {
                 float tmpX = myDisc.PositionX;
                 float tmpY = myDisc.PositionY;
                 PossOnField newPoss = new PossOnField(tmpY, tmpX);
-                // Only leftward headings are checked against the paths ahead; for rightward ones
-                // the outer test fails and the loop never runs.
-                if (angle < -(float)Math.PI / 2 || angle > (float)Math.PI / 2)
+                // Exactly ±π/2 matches neither step below, so a vertical heading is not checked.
+                if (angle != -(float)Math.PI / 2 && angle != (float)Math.PI / 2)
                 {
                     while (newPoss.InField())
                     {
@@ -393,8 +380,10 @@ namespace FirstDiscAI
                         return iPoss;
                 }
             }
-            // If the input list is empty the same empty list comes back each time and the
-            // recursion never ends. This happens when no free cell is reachable.
+            // No free cell is reachable: a cell outside the field tells the caller to keep its
+            // heading.
+            if (newBadPoss.Count == 0)
+                return new PossOnField(-1, -1);
             return GetFreePoss(newBadPoss);
         }
     }
