@@ -16,17 +16,17 @@ namespace UFOs
         private void InitializeComponent()
         {
             this.pbMainField = new System.Windows.Forms.PictureBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnReset = new System.Windows.Forms.Button();
             this.rbTargetMove = new System.Windows.Forms.RadioButton();
             this.rbStandTargetShoot = new System.Windows.Forms.RadioButton();
             this.rbMoveTargetShoot = new System.Windows.Forms.RadioButton();
             this.rbBattle = new System.Windows.Forms.RadioButton();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.cbDebugInfo = new System.Windows.Forms.CheckBox();
             this.btnLoadPlugin = new System.Windows.Forms.Button();
             this.listPlugins1 = new System.Windows.Forms.ListBox();
             this.listPlugins2 = new System.Windows.Forms.ListBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblPlugins1 = new System.Windows.Forms.Label();
+            this.lblPlugins2 = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pbMainField)).BeginInit();
             this.SuspendLayout();
             // 
@@ -38,15 +38,15 @@ namespace UFOs
             this.pbMainField.TabIndex = 0;
             this.pbMainField.TabStop = false;
             // 
-            // button1
+            // btnReset
             // 
-            this.button1.Location = new System.Drawing.Point(631, 104);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Сброс";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnReset.Location = new System.Drawing.Point(631, 104);
+            this.btnReset.Name = "btnReset";
+            this.btnReset.Size = new System.Drawing.Size(75, 23);
+            this.btnReset.TabIndex = 1;
+            this.btnReset.Text = "Сброс";
+            this.btnReset.UseVisualStyleBackColor = true;
+            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
             // 
             // rbTargetMove
             // 
@@ -96,16 +96,16 @@ namespace UFOs
             this.rbBattle.UseVisualStyleBackColor = true;
             this.rbBattle.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
             // 
-            // checkBox1
+            // cbDebugInfo
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new System.Drawing.Point(736, 108);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(78, 17);
-            this.checkBox1.TabIndex = 6;
-            this.checkBox1.Text = "Debug info";
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.cbDebugInfo.AutoSize = true;
+            this.cbDebugInfo.Location = new System.Drawing.Point(736, 108);
+            this.cbDebugInfo.Name = "cbDebugInfo";
+            this.cbDebugInfo.Size = new System.Drawing.Size(78, 17);
+            this.cbDebugInfo.TabIndex = 6;
+            this.cbDebugInfo.Text = "Debug info";
+            this.cbDebugInfo.UseVisualStyleBackColor = true;
+            this.cbDebugInfo.CheckedChanged += new System.EventHandler(this.cbDebugInfo_CheckedChanged);
             // 
             // btnLoadPlugin
             // 
@@ -115,7 +115,7 @@ namespace UFOs
             this.btnLoadPlugin.TabIndex = 7;
             this.btnLoadPlugin.Text = "Загрузить DLL";
             this.btnLoadPlugin.UseVisualStyleBackColor = true;
-            this.btnLoadPlugin.Click += new System.EventHandler(this.button2_Click_2);
+            this.btnLoadPlugin.Click += new System.EventHandler(this.btnLoadPlugin_Click);
             // 
             // listPlugins1
             // 
@@ -133,40 +133,40 @@ namespace UFOs
             this.listPlugins2.Size = new System.Drawing.Size(109, 173);
             this.listPlugins2.TabIndex = 10;
             // 
-            // label1
+            // lblPlugins1
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(618, 134);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(107, 13);
-            this.label1.TabIndex = 11;
-            this.label1.Text = "DLL #1 (салатовый)";
+            this.lblPlugins1.AutoSize = true;
+            this.lblPlugins1.Location = new System.Drawing.Point(618, 134);
+            this.lblPlugins1.Name = "lblPlugins1";
+            this.lblPlugins1.Size = new System.Drawing.Size(107, 13);
+            this.lblPlugins1.TabIndex = 11;
+            this.lblPlugins1.Text = "DLL #1 (салатовый)";
             // 
-            // label2
+            // lblPlugins2
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(738, 134);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(110, 13);
-            this.label2.TabIndex = 12;
-            this.label2.Text = "DLL #2 (оранжевый)";
+            this.lblPlugins2.AutoSize = true;
+            this.lblPlugins2.Location = new System.Drawing.Point(738, 134);
+            this.lblPlugins2.Name = "lblPlugins2";
+            this.lblPlugins2.Size = new System.Drawing.Size(110, 13);
+            this.lblPlugins2.TabIndex = 12;
+            this.lblPlugins2.Text = "DLL #2 (оранжевый)";
             // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(851, 624);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblPlugins2);
+            this.Controls.Add(this.lblPlugins1);
             this.Controls.Add(this.listPlugins2);
             this.Controls.Add(this.listPlugins1);
             this.Controls.Add(this.btnLoadPlugin);
-            this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.cbDebugInfo);
             this.Controls.Add(this.rbBattle);
             this.Controls.Add(this.rbMoveTargetShoot);
             this.Controls.Add(this.rbStandTargetShoot);
             this.Controls.Add(this.rbTargetMove);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnReset);
             this.Controls.Add(this.pbMainField);
             this.Name = "MainForm";
             this.Text = "UFOs";
@@ -176,16 +176,16 @@ namespace UFOs
         }
 
         private System.Windows.Forms.PictureBox pbMainField;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnReset;
         private System.Windows.Forms.RadioButton rbTargetMove;
         private System.Windows.Forms.RadioButton rbStandTargetShoot;
         private System.Windows.Forms.RadioButton rbMoveTargetShoot;
         private System.Windows.Forms.RadioButton rbBattle;
-        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox cbDebugInfo;
         private System.Windows.Forms.Button btnLoadPlugin;
         private System.Windows.Forms.ListBox listPlugins1;
         private System.Windows.Forms.ListBox listPlugins2;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblPlugins1;
+        private System.Windows.Forms.Label lblPlugins2;
     }
 }

@@ -124,7 +124,7 @@ namespace UFOs
             MessageBox.Show(Marshal.PtrToStringAuto(ErrorString));
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnReset_Click(object sender, EventArgs e)
         {
             // The timer is paused while the mode re-initializes so a tick does not run on
             // half-built state.
@@ -159,7 +159,7 @@ namespace UFOs
             
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void cbDebugInfo_CheckedChanged(object sender, EventArgs e)
         {
             GameManager.ShowDebugInfo = (sender as CheckBox).Checked;
         }
@@ -167,7 +167,7 @@ namespace UFOs
         /// <summary>
         /// Загрузка плагинов AI
         /// </summary>
-        private void button2_Click_2(object sender, EventArgs e)
+        private void btnLoadPlugin_Click(object sender, EventArgs e)
         {
             IDiscAI discAI1 = null, discAI2 = null;
             if (listPlugins1.SelectedItem != null)
