@@ -93,11 +93,10 @@ namespace UFOs
                         // needs it to have a public parameterless constructor.
                         for (int i = 0; i < assembly.GetTypes().Length; i++)
                         {
-                            Type type = (Type)assembly.GetTypes().GetValue(i);
+                            Type type = assembly.GetTypes()[i];
                             if (IsImplementationOf(type, typeof(IDiscAI)))
                             {
-                                Object obj = Activator.CreateInstance(type);
-                                return (IDiscAI)obj;
+                                return (IDiscAI)Activator.CreateInstance(type);
                             }
                         }
                         // The assembly loaded but has no IDiscAI type.

@@ -85,26 +85,22 @@ namespace UFOs.Logic
             Vec2f pos = new Vec2f(10, 5);
             font.TextOut(ref pos, 1, firstAI.AIName, 0xFFFFFFFF, TqfAlign.qfaLeft);
 
-            font = Data.GraphicResources.MainFont;
             // The x of 590 right-aligns the second name near the right edge of the arena.
             pos = new Vec2f(590, 5);
             font.TextOut(ref pos, 1, secondAI.AIName, (uint)QuadColor.White, TqfAlign.qfaRight);
 
             if (GameManager.ShowDebugInfo)
             {
-                font = Data.GraphicResources.MainFont;
                 pos = new Vec2f(10, 520);
                 font.TextOut(ref pos, 1, "health1 = " + firstDisc.Health, 0xFFFFFFFF, TqfAlign.qfaLeft);
 
-                font = Data.GraphicResources.MainFont;
                 pos = new Vec2f(10, 540);
                 font.TextOut(ref pos, 1, "health2 = " + secondDisc.Health, 0xFFFFFFFF, TqfAlign.qfaLeft);
 
-                font = Data.GraphicResources.MainFont;
                 pos = new Vec2f(10, 560);
                 // Accuracy is total health lost over shots fired; for example, 2 × 10 starting
                 // health minus 6 and 4 remaining, over 20 shots, gives 0.5.
-                font.TextOut(ref pos, 1, "total accuracy = " + ((float)(2 * Parameters.INITIAL_HEALTH - firstDisc.Health - secondDisc.Health) / (float)GameManager.allBulletsShot), 0xFFFFFFFF, TqfAlign.qfaLeft);
+                font.TextOut(ref pos, 1, "total accuracy = " + ((float)(2 * Parameters.INITIAL_HEALTH - firstDisc.Health - secondDisc.Health) / GameManager.allBulletsShot), 0xFFFFFFFF, TqfAlign.qfaLeft);
 
                 string debugInfo = firstAI.DebugInfo();
                 // Splits the text into 30-character lines; a 65-character string gives lines 0 and

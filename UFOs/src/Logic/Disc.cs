@@ -96,8 +96,7 @@ namespace UFOs.Logic
         {
             // A point one unit away in the given direction is enough, because only the direction
             // is used.
-            Vec2f position = this.position + Vec2f.FromAngleRad(angle);
-            return Shoot(position);
+            return Shoot(this.position + Vec2f.FromAngleRad(angle));
         }
 
         private void CheckBounds()
@@ -134,7 +133,7 @@ namespace UFOs.Logic
             foreach (ICollidable col in GameManager.collidableObjects)
             {
                 // Every object is tested against the disc, including bullets and targets.
-                if (col != (this as ICollidable))
+                if (col != this)
                 {
                     Vec2f shiftVector = col.Position - this.Position;
                     if (shiftVector.Length() < this.Radius + col.Radius)

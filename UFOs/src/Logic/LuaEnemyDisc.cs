@@ -12,9 +12,9 @@ namespace UFOs.Logic
             this.disc = disc;
         }
 
-        public int Health { get { return ((IDisc)disc).Health; } }
-        public float PositionX { get { return ((IDisc)disc).PositionX; } }
-        public float PositionY { get { return ((IDisc)disc).PositionY; } }
+        public int Health { get { return disc.Health; } }
+        public float PositionX { get { return disc.PositionX; } }
+        public float PositionY { get { return disc.PositionY; } }
         
     }
 }

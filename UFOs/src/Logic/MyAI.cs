@@ -40,7 +40,7 @@ namespace UFOs.Logic
         public void Proceed(float delta)
         {
             // Cached every frame because PrepareToTarget reads it when a new target appears.
-            myPosition = new Vec2f(((IDisc)myDisc).PositionX, ((IDisc)myDisc).PositionY);
+            myPosition = new Vec2f(myDisc.PositionX, myDisc.PositionY);
             if (gmType == GameModeType.MoveToTarget)
             {
                 Vec2f target = new Vec2f(enemyDisc.PositionX, enemyDisc.PositionY);
@@ -85,18 +85,18 @@ namespace UFOs.Logic
                 moveDirection.RotateRad((0.5 - rnd.NextDouble()) * Math.PI / 6d);
                 // Within two disc radii of a wall, a unit push away from it is added so the disc
                 // turns back into the arena.
-                if (((IDisc)myDisc).PositionX < Parameters.DISC_RADIUS * 2f)
+                if (myDisc.PositionX < Parameters.DISC_RADIUS * 2f)
                     moveDirection += new Vec2f(1f, 0f);
-                if (((IDisc)myDisc).PositionX > Parameters.ARENA_WIDTH - Parameters.DISC_RADIUS * 2f)
+                if (myDisc.PositionX > Parameters.ARENA_WIDTH - Parameters.DISC_RADIUS * 2f)
                     moveDirection += new Vec2f(-1f, 0f);
-                if (((IDisc)myDisc).PositionY < Parameters.DISC_RADIUS * 2f)
+                if (myDisc.PositionY < Parameters.DISC_RADIUS * 2f)
                     moveDirection += new Vec2f(0f, 1f);
-                if (((IDisc)myDisc).PositionY > Parameters.ARENA_HEIGHT - Parameters.DISC_RADIUS * 2f)
+                if (myDisc.PositionY > Parameters.ARENA_HEIGHT - Parameters.DISC_RADIUS * 2f)
                     moveDirection += new Vec2f(0f, -1f);
                 myDisc.SetAccelerationOn(moveDirection.AngleRad());
 
                 shootDirection = new Vec2f(enemyDisc.PositionX, enemyDisc.PositionY)
-                    - new Vec2f(((IDisc)myDisc).PositionX, ((IDisc)myDisc).PositionY);
+                    - new Vec2f(myDisc.PositionX, myDisc.PositionY);
                 myDisc.Shoot(shootDirection.AngleRad());
             }
 

@@ -25,11 +25,9 @@ namespace UFOs.Logic
         }
         void IDiscAI.Initialize(GameModeType gmType, IMyDisc myDisc, IDisc enemyDisc, List<IBullet> bullets)
         {
-            IDelphiMyDisc myd = myDisc as Disc;
-            IDelphiDisc end = enemyDisc as IDelphiDisc;
             // A fresh parameter object and bullet wrapper are passed; the wrapper reads the live
             // bullet list, so it stays current.
-            myInitialize(gmType, new DelphiParameters(), myd, end, new DelphiBulletsCollection(bullets));
+            myInitialize(gmType, new DelphiParameters(), myDisc as Disc, enemyDisc as IDelphiDisc, new DelphiBulletsCollection(bullets));
         }
 
         void IDiscAI.Proceed(float delta)

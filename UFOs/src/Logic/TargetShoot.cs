@@ -77,15 +77,13 @@ namespace UFOs.Logic
 
             if (GameManager.ShowDebugInfo)
             {
-                font = UFOs.Data.GraphicResources.MainFont;
                 pos = new Vec2f(400, 10);
                 font.TextOut(ref pos, 1, "bullets/hits = " + GameManager.allBulletsShot + "/" + targetsHit, 0xFFFFFFFF, TqfAlign.qfaLeft);
 
-                font = UFOs.Data.GraphicResources.MainFont;
                 pos = new Vec2f(400, 30);
-                // Adding 0f makes the division floating point, so zero shots gives NaN rather than
-                // an exception.
-                font.TextOut(ref pos, 1, "accuracy = " + ((float)targetsHit / (GameManager.allBulletsShot + 0f)), 0xFFFFFFFF, TqfAlign.qfaLeft);
+                // The cast makes the division floating point, so zero shots gives NaN rather than an
+                // exception.
+                font.TextOut(ref pos, 1, "accuracy = " + ((float)targetsHit / GameManager.allBulletsShot), 0xFFFFFFFF, TqfAlign.qfaLeft);
 
                 string debugInfo = ai.DebugInfo();
                 for (int i = 0; i <= debugInfo.Length / 30; i++)
