@@ -167,9 +167,9 @@ namespace FirstDiscAI
                 while (tmpX > 0)
                 {
                     PossOnField poss = new PossOnField(tmpY, tmpX);
-                    // Rows outside 0..600 are skipped so that SetFieldValue stays in bounds.
+                    // Rows outside the arena are skipped so that SetFieldValue stays in bounds.
                     // Columns are bounded by the loop condition instead.
-                    if (0 < tmpY && tmpY < 600f)
+                    if (0 < tmpY && tmpY < Parameters.ARENA_HEIGHT)
                         SetFieldValue(poss.Height, poss.Width, 'T');
                     tmpX--;
                     tmpY -= (float)Math.Tan(mySpeedAngle);
@@ -181,7 +181,7 @@ namespace FirstDiscAI
                 while (tmpX < Parameters.ARENA_WIDTH)
                 {
                     PossOnField poss = new PossOnField(tmpY, tmpX);
-                    if (0 < tmpY && tmpY < 600f)
+                    if (0 < tmpY && tmpY < Parameters.ARENA_HEIGHT)
                         SetFieldValue(poss.Height, poss.Width, 'T');
                     tmpX++;
                     tmpY -= (float)Math.Tan(-mySpeedAngle);

@@ -50,9 +50,9 @@ namespace UFOs.Logic
             {
                 position += (direction * movingSpeed * delta);
                 sprite.Position = position;
-                // Bounces by flipping speed sign rather than direction, within a fixed 30 to 570
-                // box.
-                if (position.X < 30f || position.X > 570f || position.Y < 30f || position.Y > 570f)
+                // Bounces by flipping speed sign rather than direction, keeping TARGET_MAX_RADIUS
+                // from every wall.
+                if (position.X < Parameters.TARGET_MAX_RADIUS || position.X > Parameters.ARENA_WIDTH - Parameters.TARGET_MAX_RADIUS || position.Y < Parameters.TARGET_MAX_RADIUS || position.Y > Parameters.ARENA_HEIGHT - Parameters.TARGET_MAX_RADIUS)
                     movingSpeed = -movingSpeed;
             }
 
